@@ -15,8 +15,6 @@ namespace DMSCleaner.Tests
         private const string RUN_KEY = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
         private const string RUN_VALUE = "Wireless_Multiroom_DMS";
 
-        public static readonly string[] Items = { "ApplicationInfo.xml", "spika.db", "spika.db-journal", "log4net.xml", "Thumbnails", "pcc" };
-
         public static string Create()
         {
             string dir = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );

@@ -21,18 +21,19 @@ namespace DMSCleaner.Tests
         public void EachFileStepRemovesItsFileOrFolderAndFailsWhenAbsent()
         {
             string dir = ApplicationFolder.Create();
-            Func<string, bool>[] steps =
+            (string item, Func<string, bool> clean)[] steps =
             {
-                ApplicationCleaner.CleanApplicationInfoXML, LibWrapperCleaner.CleanSpikaDB, LibWrapperCleaner.CleanSpikaDB_Journal,
-                LoggerCleaner.CleanLog4netXML, LibWrapperCleaner.CleanThumbnails, LoggerCleaner.CleanPCC
+                ( "ApplicationInfo.xml", ApplicationCleaner.CleanApplicationInfoXML ), ( "spika.db", LibWrapperCleaner.CleanSpikaDB ),
+                ( "spika.db-journal", LibWrapperCleaner.CleanSpikaDB_Journal ), ( "log4net.xml", LoggerCleaner.CleanLog4netXML ),
+                ( "Thumbnails", LibWrapperCleaner.CleanThumbnails ), ( "pcc", LoggerCleaner.CleanPCC )
             };
 
-            for ( int i = 0; i < steps.Length; ++i )
+            foreach ( (string item, Func<string, bool> clean) in steps )
             {
-                string item = Path.Combine( dir, ApplicationFolder.Items[i] );
-                Assert.True( steps[i]( dir ), ApplicationFolder.Items[i] );
-                Assert.False( File.Exists( item ) || Directory.Exists( item ), ApplicationFolder.Items[i] );
-                Assert.False( steps[i]( dir ), ApplicationFolder.Items[i] );
+                string path = Path.Combine( dir, item );
+                Assert.True( clean( dir ), item );
+                Assert.False( File.Exists( path ) || Directory.Exists( path ), item );
+                Assert.False( clean( dir ), item );
             }
             Assert.Empty( Directory.GetFileSystemEntries( dir ) );
         }
