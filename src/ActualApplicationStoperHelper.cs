@@ -24,6 +24,7 @@ namespace DMSCleaner
             {
                 return false;
             }
+            startExistenceEventWaitHandle.Dispose();
             return true;
         }
 
@@ -41,13 +42,11 @@ namespace DMSCleaner
 
         private static bool NotifyToStop( EventWaitHandle _handle )
         {
-            // Setting the event is the stop request; this method does not wait for the application
-            // to exit.
+            // Setting the event is the stop request; the application has stopped once its event is
+            // gone, and the caller's attempts, 3000 ms apart, wait for that.
             _handle.Set();
             _handle.Dispose();
-            // Reports whether this handle was closed by the Dispose above, not whether the
-            // application stopped.
-            return _handle.SafeWaitHandle.IsClosed;            
+            return !IsApplicationRunning();
         }
 
         private static EventWaitHandle FindActualApplicationEventWaitHandle( string _eventWaitHandleName )

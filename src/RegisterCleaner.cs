@@ -12,10 +12,12 @@ namespace DMSCleaner
         {
             try
             {
-                RegistryKey rkApp = Registry.CurrentUser.OpenSubKey( "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true );
-                // A missing key gives a null key and a missing value throws; either way the step
-                // reports false.
-                rkApp.DeleteValue( "Wireless_Multiroom_DMS" );
+                using ( RegistryKey rkApp = Registry.CurrentUser.OpenSubKey( "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true ) )
+                {
+                    // A missing key gives a null key and a missing value throws; either way the step
+                    // reports false.
+                    rkApp.DeleteValue( "Wireless_Multiroom_DMS" );
+                }
             }
             catch
             {

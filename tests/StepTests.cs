@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 
@@ -7,6 +8,17 @@ namespace DMSCleaner.Tests
 {
     public class StepTests
     {
+        [Fact]
+        public void StopStepSucceedsOnlyOnceTheApplicationHasClosedItsEvent()
+        {
+            using ( EventWaitHandle application = new EventWaitHandle( false, EventResetMode.ManualReset, "DMSSettigs - 924DB299-F066-46AE-A05C-232F00B71439 -stop" ) )
+            {
+                Assert.False( ActualApplicationStoperHelper.TryStop() );
+                Assert.True( application.WaitOne( 0 ) );
+            }
+            Assert.True( ActualApplicationStoperHelper.TryStop() );
+        }
+
         [Fact]
         public void RegisterStepDeletesAutostartValueAndFailsWhenAbsent()
         {

@@ -15,13 +15,16 @@ namespace RunningApplication
 
         public static void Main( string[] args )
         {
-            using ( EventWaitHandle stopEvent = new EventWaitHandle( false, EventResetMode.ManualReset, STOP_EVENT_NAME ) )
-            {
-                // A second AppDomain keeps the cleaner's entry assembly, and so the folder it
-                // cleans, its own.
-                AppDomain.CreateDomain( "Cleaner" ).ExecuteAssembly( args[0] );
-                Console.WriteLine( stopEvent.WaitOne( 0 ) ? "Stop request received" : "No stop request" );
-            }
+            EventWaitHandle stopEvent = new EventWaitHandle( false, EventResetMode.ManualReset, STOP_EVENT_NAME );
+            bool stopRequested = false;
+            // On the stop request the application exits, which closes its event.
+            Thread application = new Thread( () => { stopEvent.WaitOne(); stopRequested = true; stopEvent.Dispose(); } ) { IsBackground = true };
+            application.Start();
+
+            // A second AppDomain keeps the cleaner's entry assembly, and so the folder it
+            // cleans, its own.
+            AppDomain.CreateDomain( "Cleaner" ).ExecuteAssembly( args[0] );
+            Console.WriteLine( stopRequested ? "Stop request received" : "No stop request" );
         }
     }
 }
