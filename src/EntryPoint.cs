@@ -24,14 +24,14 @@ namespace DMSCleaner
             string basePath = Cleaner.GetPath();
             if ( !String.IsNullOrEmpty( basePath ) )
             {
-                Output.AddLine( "Ok" );
+                Output.AddLine( Output.OK );
 
                 /* 2 */
                 Output.Add( "Application running?" );
 
                 if ( ActualApplicationStoperHelper.IsApplicationRunning() )
                 {
-                    Output.AddLine( "Yes" );
+                    Output.AddLine( Output.YES );
 
                     // Up to MAX_COUNT stop attempts, 3000 ms apart, so about 15 seconds before
                     // giving up.
@@ -46,7 +46,7 @@ namespace DMSCleaner
                         }
                         System.Threading.Thread.Sleep( TIMEOUT_LENGTH );
 
-                        Output.AddLine( "Fail" );
+                        Output.AddLine( Output.FAIL );
                         // After the last failed attempt the cleanup is skipped entirely and the
                         // tool exits.
                         if ( i == MAX_COUNT - 1 )
@@ -56,11 +56,11 @@ namespace DMSCleaner
                         }
                     }
 
-                    Output.AddLine( "Ok" );
+                    Output.AddLine( Output.OK );
                 }
                 else
                 {
-                    Output.AddLine( "No" );
+                    Output.AddLine( Output.NO );
                 }
 
                 /* Empty-2 */
@@ -74,7 +74,7 @@ namespace DMSCleaner
             }
             else
             {
-                Output.AddLine( "Fail" );
+                Output.AddLine( Output.FAIL );
 
                 Output.PrintCleanerResult( Output.FAIL );
                 return;
